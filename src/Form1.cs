@@ -164,7 +164,9 @@ namespace WindowsFormsApplication1
 
 
                         //データの大きさを計算する
-                        file_size = start_add + width * height * 4 + 1;
+                        // Each row of 3-byte pixels is padded with width % 4 zero bytes, so its
+                        // length is a multiple of 4: 101 pixels take 303 + 1 bytes.
+                        file_size = start_add + (width * 3 + width % 4) * height;
 
 
                         // File.Delete does not throw when the file is absent. The relative name
@@ -326,6 +328,7 @@ namespace WindowsFormsApplication1
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
                             }
+                            bw.Write(new byte[width % 4]);
                         }
                         iscompleted = true;
                         isrunning = false;
@@ -402,11 +405,11 @@ namespace WindowsFormsApplication1
 
             if (ismandel == true)
             {
-                button2.Text = "マンデルブロ集合モード";
+                button2.Text = "ジュリア集合モード";
             }
             if (ismandel == false)
             {
-                button2.Text = "ジュリア集合モード";
+                button2.Text = "マンデルブロ集合モード";
             }
 
 
@@ -1180,7 +1183,7 @@ namespace WindowsFormsApplication1
 
 
                             //データの大きさを計算する
-                            file_size = start_add + width * height * 4 + 1;
+                            file_size = start_add + (width * 3 + width % 4) * height;
 
 
                             System.IO.File.Delete("test.bmp");
@@ -1329,7 +1332,8 @@ namespace WindowsFormsApplication1
                                     }
 
                                     // From here on colouring matches the single render, including
-                                    // the fraction from smoothing.
+                                    // the fraction from smoothing, except that the HSV modes take
+                                    // this frame's own colour start and rate.
                                     counter_1 = (int)(counter_1 * color_vol2);
 
                                     if (color_mode == 0)
@@ -1351,9 +1355,9 @@ namespace WindowsFormsApplication1
                                         // between whole counts, which hides banding. Example:
                                         // count 10, fraction 0.3, rate 3 gives hue 30.9, truncated
                                         // to 30.
-                                        int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                        int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                        int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                        int color_H2 = (int)((counter_1 + tuv3) * color_transition_mode_H + color_start_H);
+                                        int color_S2 = (int)((counter_1 + tuv3) * color_transition_mode_S + color_start_S);
+                                        int color_V2 = (int)((counter_1 + tuv3) * color_transition_mode_V + color_start_V);
 
                                         double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
@@ -1364,9 +1368,9 @@ namespace WindowsFormsApplication1
 
                                     if (color_mode == 2)
                                     {
-                                        int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                        int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                        int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                        int color_H2 = (int)((counter_1 + tuv3) * color_transition_mode_H + color_start_H);
+                                        int color_S2 = (int)((counter_1 + tuv3) * color_transition_mode_S + color_start_S);
+                                        int color_V2 = (int)((counter_1 + tuv3) * color_transition_mode_V + color_start_V);
 
                                         double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
@@ -1388,6 +1392,7 @@ namespace WindowsFormsApplication1
                                     pct = (float)(xx + yy * width) / (float)(height * width);
 
                                 }
+                                bw.Write(new byte[width % 4]);
 
                             }
 
@@ -1497,7 +1502,7 @@ namespace WindowsFormsApplication1
 
 
                         //データの大きさを計算する
-                        file_size = start_add + width * height * 4 + 1;
+                        file_size = start_add + (width * 3 + width % 4) * height;
 
 
                         System.IO.File.Delete("test.bmp");
@@ -1734,6 +1739,7 @@ namespace WindowsFormsApplication1
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
                             }
+                            bw.Write(new byte[width % 4]);
                         }
                         iscompleted = true;
                         isrunning = false;
@@ -1799,7 +1805,7 @@ namespace WindowsFormsApplication1
 
 
                         //データの大きさを計算する
-                        file_size = start_add + width * height * 4 + 1;
+                        file_size = start_add + (width * 3 + width % 4) * height;
 
 
                         System.IO.File.Delete("test.bmp");
@@ -2004,6 +2010,7 @@ namespace WindowsFormsApplication1
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
                             }
+                            bw.Write(new byte[width % 4]);
                         }
                         iscompleted = true;
                         isrunning = false;
@@ -2303,7 +2310,7 @@ namespace WindowsFormsApplication1
                         height = bw2.ReadInt32();
 
                         //データの大きさを計算する
-                        file_size = start_add + width * height * 4 + 1;
+                        file_size = start_add + (width * 3 + width % 4) * height;
 
                         System.IO.File.Delete("test.bmp");
 
@@ -2336,11 +2343,14 @@ namespace WindowsFormsApplication1
                                 //データを読み取る
                                 number2 = bw2.ReadDouble();
 
+                                // The stored value is scaled by the colour density and truncated,
+                                // and its fraction is kept: 12.4 at density 2 becomes 24.4.
                                 counter_1 = (int)(number2 * color_vol2);
+                                number2 = counter_1 + (number2 - (int)number2);
 
                                 if (color_mode == 0)
                                 {
-                                    // The grey mode wraps the stored double itself into [0, 255)
+                                    // The grey mode wraps the scaled double itself into [0, 255)
                                     // before the byte cast. 600.7 becomes 90.7 and is written as
                                     // 90.
                                     while (number2 >= 255)
@@ -2356,7 +2366,7 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 1)
                                 {
 
-                                    // The colour modes use the stored count with its fraction, so
+                                    // The colour modes use the scaled count with its fraction, so
                                     // reloaded images keep the smooth shading from export time.
                                     int color_H2 = (int)(number2 * color_H + start_color_H);
                                     int color_S2 = (int)(number2 * color_S + start_color_S);
@@ -2398,6 +2408,7 @@ namespace WindowsFormsApplication1
                                 pct = (float)(xx2 + yy2 * width) / (float)(height * width);
 
                             }
+                            bw.Write(new byte[width % 4]);
                         }
 
                         iscompleted = true;
