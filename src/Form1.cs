@@ -114,11 +114,12 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 // Rendering runs on a pool thread so the form keeps responding. isrunning is set
-                // inside the task, which the timer and the toggle buttons read to hold settings
-                // steady.
+                // before the task starts, so a second click starts no second render, and the timer
+                // and the toggle buttons read it to hold settings steady. A task that throws, as
+                // when the output folder is missing, clears it again.
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
                     string str;
  
                     // The output folder "mandelbrot" on the desktop must already exist, or the
@@ -131,7 +132,7 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
@@ -337,6 +338,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -357,13 +359,13 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Switches between the two fractal forms, only while no single render runs. The timer
+        /// Switches between the two fractal forms, only while no render runs. The timer
         /// rewrites the caption from ismandel on every tick, so the text set here is quickly
         /// replaced.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            if (isrunning == false)
+            if (isrunning == false && isrendering == false)
             {
                 if (ismandel == true)
                 {
@@ -450,7 +452,7 @@ namespace WindowsFormsApplication1
                 left2 = false;
             }
 
-            if (isrunning == false)
+            if (isrunning == false && isrendering == false)
             {
                 if (up == true)//数値アップ
                 {
@@ -716,9 +718,9 @@ namespace WindowsFormsApplication1
                 }
             }
 
-            // The edited values are copied into the fields the renderers read only while no single
-            // render runs, so a running render sees fixed values.
-            if (isrunning == false)
+            // The edited values are copied into the fields the renderers read only while no render
+            // or sequence runs, so a running render sees fixed values.
+            if (isrunning == false && isrendering == false)
             {
                 center_x = Cx;
                 center_y = Cy;
@@ -1102,9 +1104,9 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            animation_number = 0;
             if (isrunning == false && isrendering == false)
             {
+                animation_number = 0;
                 isrendering = true;
                 iscompleted = false;
                 var task_aa = Task.Factory.StartNew(() =>
@@ -1123,7 +1125,7 @@ namespace WindowsFormsApplication1
                         using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                         using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                         {
-                            Graphics g = this.CreateGraphics();
+                            using Graphics g = this.CreateGraphics();
 
                             int file_size = 0;
                             short aa1 = 0, aa2 = 0;
@@ -1409,6 +1411,7 @@ namespace WindowsFormsApplication1
                     iscompleted = true;
                     isrendering = false;
                 });
+                task_aa.ContinueWith(t => { isrendering = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -1460,10 +1463,9 @@ namespace WindowsFormsApplication1
             if (isrunning == false && isrendering == false)
             {
                 iscompleted = false;
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
-
                     string str;
 
                     str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
@@ -1472,7 +1474,7 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         // The header and pixel loop match the square renderer, so output files
                         // have the same layout.
@@ -1748,6 +1750,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -1758,17 +1761,17 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Square renderer where the smoothing search only runs when the last step actually crossed
-        /// the radius. Points that never escape get fraction 1 and points that end past it get 0,
-        /// so only in-between cases keep the searched value.
+        /// the radius. Points that hit the iteration limit get fraction 1, points that start past
+        /// it get 0, and escaped points keep the searched value.
         /// </summary>
         private void button7_Click(object sender, EventArgs e)
         {
             if (isrunning == false && isrendering == false)
             {
                 iscompleted = false;
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
                     string str;
 
                     str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
@@ -1777,7 +1780,7 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
@@ -1944,9 +1947,10 @@ namespace WindowsFormsApplication1
                                         tuv3 = 1;
                                     }
 
-                                    // This test runs after the limit test, so a point past radius
-                                    // 2 ends with fraction 0 even if it hit the limit.
-                                    if (xn * xn + yn * yn > 4)
+                                    // A point that starts past radius 2 takes no step, so there is
+                                    // no segment to search and its fraction is 0. An escaped point
+                                    // keeps the searched fraction.
+                                    if (counter_1 == 0)
                                     {
                                         tuv3 = 0;
                                     }
@@ -2019,16 +2023,17 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
         /// <summary>
-        /// Flips the folding option between 0 and 1, but only while no single render runs. The
+        /// Flips the folding option between 0 and 1, but only while no render runs. The
         /// timer updates the caption.
         /// </summary>
         private void button8_Click(object sender, EventArgs e)
         {
-            if (isrunning == false)
+            if (isrunning == false && isrendering == false)
             {
                 if (is_absolute == 0)
                 {
@@ -2045,11 +2050,11 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Flips the smoothing option between 0 and 1, only while no single render runs.
+        /// Flips the smoothing option between 0 and 1, only while no render runs.
         /// </summary>
         private void button9_Click(object sender, EventArgs e)
         {
-            if (isrunning == false)
+            if (isrunning == false && isrendering == false)
             {
                 if (is_smooth == 0)
                 {
@@ -2075,10 +2080,9 @@ namespace WindowsFormsApplication1
             if (isrunning == false && isrendering == false)
             {
                 iscompleted = false;
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
-
                     string str;
 
                     str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
@@ -2089,7 +2093,7 @@ namespace WindowsFormsApplication1
                     {
                         // The pixel mapping and iteration match the square image renderer exactly,
                         // so a reloaded file reproduces the same counts.
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         decimal rotation_1 = 3.14159265358979m;
 
@@ -2217,7 +2221,7 @@ namespace WindowsFormsApplication1
                                         tuv3 = 1;
                                     }
 
-                                    if (xn * xn + yn * yn > 4)
+                                    if (counter_1 == 0)
                                     {
                                         tuv3 = 0;
                                     }
@@ -2244,6 +2248,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -2256,9 +2261,9 @@ namespace WindowsFormsApplication1
             if (isrunning == false && isrendering == false)
             {
                 iscompleted = false;
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
                     string str;
 
                     str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
@@ -2267,7 +2272,7 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
@@ -2298,11 +2303,11 @@ namespace WindowsFormsApplication1
                         string file2_str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
             + "\\mandelbrot\\" + fileName.Text + ".mandel";
 
-                        // OpenOrCreate creates an empty file if the name does not exist. The
-                        // ReadInt32 calls below then hit end of stream and throw
-                        // EndOfStreamException inside the task.
-                        System.IO.FileStream fs2 = new System.IO.FileStream(file2_str, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
-                        System.IO.BinaryReader bw2 = new System.IO.BinaryReader(fs2);
+                        // A name that does not exist throws FileNotFoundException here, and a file
+                        // that is too short throws EndOfStreamException in the reads below. Either
+                        // ends the task, and the using declarations close the reader.
+                        using System.IO.FileStream fs2 = new System.IO.FileStream(file2_str, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                        using System.IO.BinaryReader bw2 = new System.IO.BinaryReader(fs2);
 
                         // The width and height read here replace the view size for the rest of
                         // this method. The BMP header and both loops then match the data file.
@@ -2415,8 +2420,8 @@ namespace WindowsFormsApplication1
                         isrunning = false;
 
 
-                        // The reader is closed here by hand because it is not inside a using block
-                        // like the writer.
+                        // The reader is closed here by hand. Its using declaration closes it when
+                        // a read throws.
                         bw2.Close();
                         bw.Close();
 
@@ -2424,6 +2429,7 @@ namespace WindowsFormsApplication1
                         bw2.Dispose();
                     }
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -2436,10 +2442,9 @@ namespace WindowsFormsApplication1
             if (isrunning == false && isrendering == false)
             {
                 iscompleted = false;
+                isrunning = true;
                 var task_aa = Task.Factory.StartNew(() =>
                 {
-                    isrunning = true;
-
                     string str;
 
                     str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory)
@@ -2448,7 +2453,7 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        Graphics g = this.CreateGraphics();
+                        using Graphics g = this.CreateGraphics();
 
                         decimal rotation_1 = 3.14159265358979m;
 
@@ -2609,7 +2614,7 @@ namespace WindowsFormsApplication1
                                         tuv3 = 1;
                                     }
 
-                                    if (xn * xn + yn * yn > 4)
+                                    if (counter_1 == 0)
                                     {
                                         tuv3 = 0;
                                     }
@@ -2632,6 +2637,7 @@ namespace WindowsFormsApplication1
                     iscompleted = true;
                     isrunning = false;
                 });
+                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 

@@ -221,8 +221,9 @@ namespace WindowsFormsApplication1.Tests
             double[] data = Data("button10_Click");
             // Folded, c = -1 - i cycles at 1 + i and never escapes: fraction 1.
             Assert.Equal(12.0, data[1 + 4 * 1]);
-            // An escaped point ends past radius 2: fraction 0.
-            Assert.Equal(1.0, data[0]);
+            // c = -2 - 2i escapes on step 1, and its step crosses radius 2 at 0.707 of the way:
+            // ten halvings find 0.7075.
+            Assert.Equal(1.70751953125, data[0]);
 
             Press("button8_Click");
             Press("button9_Click");
@@ -234,6 +235,12 @@ namespace WindowsFormsApplication1.Tests
         [Fact]
         public void ExportWritesTheSquareSet()
         {
+            // Without the folder the render fails, and the program takes the next click.
+            Directory.Delete(folder);
+            Press("button1_Click");
+            Assert.True(SpinWait.SpinUntil(() => !form.isrunning, 10000));
+            Directory.CreateDirectory(folder);
+
             Bitmap picture = Picture("button1_Click");
 
             Assert.Equal(new Size(4, 4), picture.Size);
@@ -251,6 +258,13 @@ namespace WindowsFormsApplication1.Tests
             // Unfolded, c = -1 - i escapes on step 3; folded it never does.
             Assert.Equal(Grey(11), Rgb(picture, 1, 1));
             Assert.Equal(Grey(1), Rgb(picture, 0, 0));
+
+            Press("button3_Click");
+            Press("button9_Click");
+            form.color_H = 30;
+            Tick();
+            // Smoothed, c = -2 - 2i keeps its fraction 0.7075: hue (1 + 0.7075) * 30, 51.
+            Assert.Equal(new int[] { 201, 177, 42 }, Rgb(Picture("button7_Click"), 0, 0));
         }
 
         [Fact]
@@ -283,6 +297,11 @@ namespace WindowsFormsApplication1.Tests
             form.animation_start_transition_H = 0;
             Run("button4_Click");
             Assert.Equal(new int[] { 211, 68, 36 }, Rgb(Picture(File.ReadAllBytes(Path.Combine(folder, "seq_00009.bmp"))), 2, 2));
+
+            // Without the folder the sequence fails, and the program is free again.
+            Directory.Delete(folder, true);
+            Press("button4_Click");
+            Assert.True(SpinWait.SpinUntil(() => !form.isrendering, 10000));
         }
 
         [Fact]
@@ -302,6 +321,11 @@ namespace WindowsFormsApplication1.Tests
 
             Assert.Equal(16, data.Length);
             Assert.Equal(3.5, data[2 + 4 * 1]);
+
+            Press("button9_Click");
+            Tick();
+            // Smoothed, the step from -1 - i to -9i crosses radius 2 at 0.098 of the way.
+            Assert.Equal(3.09814453125, Data("button12_Click")[2 + 4 * 1]);
         }
 
         [Fact]
@@ -326,6 +350,20 @@ namespace WindowsFormsApplication1.Tests
 
             Assert.Equal(new[] { 0, 1, 10, 127, 200 }, Enumerable.Range(0, 5).Select(x => Rgb(once, x, 0)[0]));
             Assert.Equal(new[] { 1, 3, 21, 0, 146 }, Enumerable.Range(0, 5).Select(x => Rgb(twice, x, 0)[0]));
+
+            // A missing name creates no file and a short file is closed again; neither leaves
+            // the program busy.
+            Get<TextBox>("fileName").Text = "missing";
+            Press("button11_Click");
+            Assert.True(SpinWait.SpinUntil(() => !form.isrunning, 10000));
+            Assert.False(File.Exists(Path.Combine(folder, "missing.mandel")));
+
+            string path = Path.Combine(folder, "data.mandel");
+            File.WriteAllBytes(path, File.ReadAllBytes(path).Take(20).ToArray());
+            Get<TextBox>("fileName").Text = "data";
+            Press("button11_Click");
+            Assert.True(SpinWait.SpinUntil(() => !form.isrunning, 10000));
+            new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]
