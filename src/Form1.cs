@@ -139,9 +139,6 @@ namespace WindowsFormsApplication1
                         // 54 is the 14-byte file header plus the 40-byte info header, so pixel
                         // data starts right after them.
                         int start_add = 54, info_data_size = 40;
-                        // This local shadows the float field of the same name. The power renderers
-                        // use it as pi, halving it for angles of plus or minus 90 degrees.
-                        decimal rotation_1 = 3.14159265358979m;
 
                         // The planes field is 1 and the bit count is 24, so each pixel takes three
                         // bytes with no palette.
@@ -1130,9 +1127,6 @@ namespace WindowsFormsApplication1
                             int file_size = 0;
                             short aa1 = 0, aa2 = 0;
                             int start_add = 54, info_data_size = 40;
-                            // This frame uses the same pi constant and header values as the single
-                            // render. Only the view size and colour parts change per frame.
-                            decimal rotation_1 = 3.14159265358979m;
 
                             Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
 
@@ -1481,7 +1475,7 @@ namespace WindowsFormsApplication1
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
                         int start_add = 54, info_data_size = 40;
-                        decimal rotation_1 = 3.14159265358979m;
+                        decimal pi = 3.14159265358979m;
 
                         Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
 
@@ -1597,17 +1591,17 @@ namespace WindowsFormsApplication1
                                     }
 
                                     // On the imaginary axis the angle is set directly to plus or
-                                    // minus pi/2, from the local pi constant. Example: z = i with
+                                    // minus pi/2, from the local constant pi. Example: z = i with
                                     // POW 3 gives angle 3pi/2, and z^3 = -i.
                                     if (xn == 0)
                                     {
                                         if (yn <= 0)
                                         {
-                                            rotation2 = -(double)rotation_1 / 2;
+                                            rotation2 = -(double)pi / 2;
                                         }
                                         else
                                         {
-                                            rotation2 = (double)rotation_1 / 2;
+                                            rotation2 = (double)pi / 2;
                                         }
                                     }
                                     else
@@ -1785,7 +1779,6 @@ namespace WindowsFormsApplication1
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
                         int start_add = 54, info_data_size = 40;
-                        decimal rotation_1 = 3.14159265358979m;
 
                         Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
 
@@ -2095,8 +2088,6 @@ namespace WindowsFormsApplication1
                         // so a reloaded file reproduces the same counts.
                         using Graphics g = this.CreateGraphics();
 
-                        decimal rotation_1 = 3.14159265358979m;
-
                         height = height_px;
                         width = width_px;
 
@@ -2277,7 +2268,6 @@ namespace WindowsFormsApplication1
                         int file_size = 0;
                         short aa1 = 0, aa2 = 0;
                         int start_add = 54, info_data_size = 40;
-                        decimal rotation_1 = 3.14159265358979m;
 
                         short reserve1 = 1;
                         short byte_per_pixel = 24;
@@ -2455,7 +2445,7 @@ namespace WindowsFormsApplication1
                     {
                         using Graphics g = this.CreateGraphics();
 
-                        decimal rotation_1 = 3.14159265358979m;
+                        decimal pi = 3.14159265358979m;
 
                         height = height_px;
                         width = width_px;
@@ -2531,11 +2521,11 @@ namespace WindowsFormsApplication1
                                     {
                                         if (yn <= 0)
                                         {
-                                            rotation2 = -(double)rotation_1 / 2;
+                                            rotation2 = -(double)pi / 2;
                                         }
                                         else
                                         {
-                                            rotation2 = (double)rotation_1 / 2;
+                                            rotation2 = (double)pi / 2;
                                         }
                                     }
                                     else
