@@ -1128,7 +1128,7 @@ namespace WindowsFormsApplication1
                             short aa1 = 0, aa2 = 0;
                             int start_add = 54, info_data_size = 40;
 
-                            Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
+                            Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
                             decimal width_2 = 0, height_2 = 0;
                             width_2 = width_m;
@@ -1256,14 +1256,14 @@ namespace WindowsFormsApplication1
                                         xn1 = xn * xn - yn * yn + this_x;
                                         yn1 = 2 * xn * yn + this_y;
 
-                                        // Keeps the last point inside the radius (ru_b) and the
-                                        // first point past it (av_b), so the smoothing below can
-                                        // search between them.
-                                        ru_b_x = xn;
-                                        ru_b_y = yn;
+                                        // Keeps the last point inside the radius and the first
+                                        // point past it, so the smoothing below can search between
+                                        // them.
+                                        inside_x = xn;
+                                        inside_y = yn;
 
-                                        av_b_x = xn1;
-                                        av_b_y = yn1;
+                                        outside_x = xn1;
+                                        outside_y = yn1;
 
                                         xn = xn1;
                                         yn = yn1;
@@ -1279,50 +1279,50 @@ namespace WindowsFormsApplication1
 
                                     // The fractional part added to the count starts at 0.5. When
                                     // smoothing is off every pixel gets a flat 0.5.
-                                    double tuv3 = (double)0.5;
-                                    double tuv3_2 = (double)0.25;
-                                    double tuv4 = 0;
+                                    double fraction = (double)0.5;
+                                    double first_step = (double)0.25;
+                                    double step = 0;
 
                                     if (is_smooth == 1)
                                     {
 
-                                        Decimal ru_a_x = 0, ru_a_y = 0;
+                                        Decimal middle_x = 0, middle_y = 0;
 
 
 
                                         // Ten halvings of the segment from the inside point to the
                                         // outside point look for where it crosses radius 2. Steps
-                                        // of 0.25, 0.125 and so on move tuv3 toward the crossing,
-                                        // so it ends between about 0.0005 and 0.9995.
+                                        // of 0.25, 0.125 and so on move the fraction toward the
+                                        // crossing, so it ends between about 0.0005 and 0.9995.
                                         for (int i = 0; i < 10; i++)
                                         {
-                                            tuv4 = tuv3_2;
+                                            step = first_step;
                                             for (int j = 0; j < i; j++)
                                             {
-                                                tuv4 = tuv4 / 2;
+                                                step = step / 2;
                                             }
 
-                                            ru_a_x = (av_b_x + ru_b_x) / 2;
-                                            ru_a_y = (av_b_y + ru_b_y) / 2;
+                                            middle_x = (outside_x + inside_x) / 2;
+                                            middle_y = (outside_y + inside_y) / 2;
 
 
 
                                             // A midpoint still inside becomes the new inner end
                                             // and pushes the fraction up. One outside becomes the
                                             // new outer end and pulls the fraction down.
-                                            if (ru_a_x * ru_a_x + ru_a_y * ru_a_y <= 4)
+                                            if (middle_x * middle_x + middle_y * middle_y <= 4)
                                             {
-                                                ru_b_x = ru_a_x;
-                                                ru_b_y = ru_a_y;
+                                                inside_x = middle_x;
+                                                inside_y = middle_y;
 
-                                                tuv3 = tuv3 + tuv4;
+                                                fraction = fraction + step;
                                             }
                                             else
                                             {
-                                                av_b_x = ru_a_x;
-                                                av_b_y = ru_a_y;
+                                                outside_x = middle_x;
+                                                outside_y = middle_y;
 
-                                                tuv3 = tuv3 - tuv4;
+                                                fraction = fraction - step;
                                             }
                                         }
                                     }
@@ -1351,9 +1351,9 @@ namespace WindowsFormsApplication1
                                         // between whole counts, which hides banding. Example:
                                         // count 10, fraction 0.3, rate 3 gives hue 30.9, truncated
                                         // to 30.
-                                        int color_H2 = (int)((counter_1 + tuv3) * color_transition_mode_H + color_start_H);
-                                        int color_S2 = (int)((counter_1 + tuv3) * color_transition_mode_S + color_start_S);
-                                        int color_V2 = (int)((counter_1 + tuv3) * color_transition_mode_V + color_start_V);
+                                        int color_H2 = (int)((counter_1 + fraction) * color_transition_mode_H + color_start_H);
+                                        int color_S2 = (int)((counter_1 + fraction) * color_transition_mode_S + color_start_S);
+                                        int color_V2 = (int)((counter_1 + fraction) * color_transition_mode_V + color_start_V);
 
                                         double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
@@ -1364,9 +1364,9 @@ namespace WindowsFormsApplication1
 
                                     if (color_mode == 2)
                                     {
-                                        int color_H2 = (int)((counter_1 + tuv3) * color_transition_mode_H + color_start_H);
-                                        int color_S2 = (int)((counter_1 + tuv3) * color_transition_mode_S + color_start_S);
-                                        int color_V2 = (int)((counter_1 + tuv3) * color_transition_mode_V + color_start_V);
+                                        int color_H2 = (int)((counter_1 + fraction) * color_transition_mode_H + color_start_H);
+                                        int color_S2 = (int)((counter_1 + fraction) * color_transition_mode_S + color_start_S);
+                                        int color_V2 = (int)((counter_1 + fraction) * color_transition_mode_V + color_start_V);
 
                                         double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
@@ -1477,7 +1477,7 @@ namespace WindowsFormsApplication1
                         int start_add = 54, info_data_size = 40;
                         decimal pi = 3.14159265358979m;
 
-                        Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
+                        Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
                         short reserve1 = 1;
                         short byte_per_pixel = 24;
@@ -1618,11 +1618,11 @@ namespace WindowsFormsApplication1
 
 
 
-                                    ru_b_x = xn;
-                                    ru_b_y = yn;
+                                    inside_x = xn;
+                                    inside_y = yn;
 
-                                    av_b_x = xn1;
-                                    av_b_y = yn1;
+                                    outside_x = xn1;
+                                    outside_y = yn1;
 
                                     xn = xn1;
                                     yn = yn1;
@@ -1639,39 +1639,39 @@ namespace WindowsFormsApplication1
                                 // The smoothing search here runs even when the last step stayed
                                 // inside. In that case the midpoints all sit inside and the
                                 // fraction climbs toward 1.
-                                double tuv3 = (double)0.5;
-                                double tuv3_2 = (double)0.25;
-                                double tuv4 = 0;
+                                double fraction = (double)0.5;
+                                double first_step = (double)0.25;
+                                double step = 0;
 
                                 if (is_smooth == 1)
                                 {
 
-                                    Decimal ru_a_x = 0, ru_a_y = 0;
+                                    Decimal middle_x = 0, middle_y = 0;
 
                                     for (int i = 0; i < 10; i++)
                                     {
-                                        tuv4 = tuv3_2;
+                                        step = first_step;
                                         for (int j = 0; j < i; j++)
                                         {
-                                            tuv4 = tuv4 / 2;
+                                            step = step / 2;
                                         }
 
-                                        ru_a_x = (av_b_x + ru_b_x) / 2;
-                                        ru_a_y = (av_b_y + ru_b_y) / 2;
+                                        middle_x = (outside_x + inside_x) / 2;
+                                        middle_y = (outside_y + inside_y) / 2;
 
-                                        if (ru_a_x * ru_a_x + ru_a_y * ru_a_y <= 4)
+                                        if (middle_x * middle_x + middle_y * middle_y <= 4)
                                         {
-                                            ru_b_x = ru_a_x;
-                                            ru_b_y = ru_a_y;
+                                            inside_x = middle_x;
+                                            inside_y = middle_y;
 
-                                            tuv3 = tuv3 + tuv4;
+                                            fraction = fraction + step;
                                         }
                                         else
                                         {
-                                            av_b_x = ru_a_x;
-                                            av_b_y = ru_a_y;
+                                            outside_x = middle_x;
+                                            outside_y = middle_y;
 
-                                            tuv3 = tuv3 - tuv4;
+                                            fraction = fraction - step;
                                         }
 
                                     }
@@ -1695,9 +1695,9 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 1)
                                 {
 
-                                    int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                    int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                    int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                    int color_H2 = (int)((counter_1 + fraction) * color_H + start_color_H);
+                                    int color_S2 = (int)((counter_1 + fraction) * color_S + start_color_S);
+                                    int color_V2 = (int)((counter_1 + fraction) * color_V + start_color_V);
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
@@ -1709,9 +1709,9 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 2)
                                 {
 
-                                    int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                    int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                    int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                    int color_H2 = (int)((counter_1 + fraction) * color_H + start_color_H);
+                                    int color_S2 = (int)((counter_1 + fraction) * color_S + start_color_S);
+                                    int color_V2 = (int)((counter_1 + fraction) * color_V + start_color_V);
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
@@ -1780,7 +1780,7 @@ namespace WindowsFormsApplication1
                         short aa1 = 0, aa2 = 0;
                         int start_add = 54, info_data_size = 40;
 
-                        Decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
+                        Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
                         short reserve1 = 1;
                         short byte_per_pixel = 24;
@@ -1872,11 +1872,11 @@ namespace WindowsFormsApplication1
                                     xn1 = xn * xn - yn * yn + this_x;
                                     yn1 = 2 * xn * yn + this_y;
 
-                                    ru_b_x = xn;
-                                    ru_b_y = yn;
+                                    inside_x = xn;
+                                    inside_y = yn;
 
-                                    av_b_x = xn1;
-                                    av_b_y = yn1;
+                                    outside_x = xn1;
+                                    outside_y = yn1;
 
                                     xn = xn1;
                                     yn = yn1;
@@ -1890,45 +1890,45 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double tuv3 = (double)0.5;
-                                double tuv3_2 = (double)0.25;
-                                double tuv4 = 0;
+                                double fraction = (double)0.5;
+                                double first_step = (double)0.25;
+                                double step = 0;
 
                                 if (is_smooth == 1)
                                 {
 
-                                    Decimal ru_a_x = 0, ru_a_y = 0;
+                                    Decimal middle_x = 0, middle_y = 0;
 
                                     for (int i = 0; i < 10; i++)
                                     {
-                                        tuv4 = tuv3_2;
+                                        step = first_step;
                                         for (int j = 0; j < i; j++)
                                         {
-                                            tuv4 = tuv4 / 2;
+                                            step = step / 2;
                                         }
 
-                                        ru_a_x = (av_b_x + ru_b_x) / 2;
-                                        ru_a_y = (av_b_y + ru_b_y) / 2;
+                                        middle_x = (outside_x + inside_x) / 2;
+                                        middle_y = (outside_y + inside_y) / 2;
 
 
                                         // xn1 and yn1 hold the last computed step. If that step
                                         // stayed inside (iteration limit reached), the search is
-                                        // skipped and tuv3 stays at 0.5 until the fixes below.
+                                        // skipped and the fraction stays at 0.5 until the fixes below.
                                         if (xn1 * xn1 + yn1 * yn1 > 4)
                                         {
-                                            if (ru_a_x * ru_a_x + ru_a_y * ru_a_y <= 4)
+                                            if (middle_x * middle_x + middle_y * middle_y <= 4)
                                             {
-                                                ru_b_x = ru_a_x;
-                                                ru_b_y = ru_a_y;
+                                                inside_x = middle_x;
+                                                inside_y = middle_y;
 
-                                                tuv3 = tuv3 + tuv4;
+                                                fraction = fraction + step;
                                             }
                                             else
                                             {
-                                                av_b_x = ru_a_x;
-                                                av_b_y = ru_a_y;
+                                                outside_x = middle_x;
+                                                outside_y = middle_y;
 
-                                                tuv3 = tuv3 - tuv4;
+                                                fraction = fraction - step;
                                             }
                                         }
                                     }
@@ -1937,7 +1937,7 @@ namespace WindowsFormsApplication1
                                     // its value number + 2.
                                     if (counter_1 > number)
                                     {
-                                        tuv3 = 1;
+                                        fraction = 1;
                                     }
 
                                     // A point that starts past radius 2 takes no step, so there is
@@ -1945,7 +1945,7 @@ namespace WindowsFormsApplication1
                                     // keeps the searched fraction.
                                     if (counter_1 == 0)
                                     {
-                                        tuv3 = 0;
+                                        fraction = 0;
                                     }
                                 }
 
@@ -1967,9 +1967,9 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 1)
                                 {
 
-                                    int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                    int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                    int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                    int color_H2 = (int)((counter_1 + fraction) * color_H + start_color_H);
+                                    int color_S2 = (int)((counter_1 + fraction) * color_S + start_color_S);
+                                    int color_V2 = (int)((counter_1 + fraction) * color_V + start_color_V);
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
@@ -1981,9 +1981,9 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 2)
                                 {
 
-                                    int color_H2 = (int)((counter_1 + tuv3) * color_H + start_color_H);
-                                    int color_S2 = (int)((counter_1 + tuv3) * color_S + start_color_S);
-                                    int color_V2 = (int)((counter_1 + tuv3) * color_V + start_color_V);
+                                    int color_H2 = (int)((counter_1 + fraction) * color_H + start_color_H);
+                                    int color_S2 = (int)((counter_1 + fraction) * color_S + start_color_S);
+                                    int color_V2 = (int)((counter_1 + fraction) * color_V + start_color_V);
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
@@ -2094,7 +2094,7 @@ namespace WindowsFormsApplication1
                         decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
 
-                        decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
+                        decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
                         // The header uses the requested size. width and height were just copied
                         // from these fields, so the reader's loop count matches the number of
@@ -2149,11 +2149,11 @@ namespace WindowsFormsApplication1
                                     xn1 = xn * xn - yn * yn + this_x;
                                     yn1 = 2 * xn * yn + this_y;
 
-                                    ru_b_x = xn;
-                                    ru_b_y = yn;
+                                    inside_x = xn;
+                                    inside_y = yn;
 
-                                    av_b_x = xn1;
-                                    av_b_y = yn1;
+                                    outside_x = xn1;
+                                    outside_y = yn1;
 
                                     xn = xn1;
                                     yn = yn1;
@@ -2167,41 +2167,41 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double tuv3 = (double)0.5;
-                                double tuv3_2 = (double)0.25;
-                                double tuv4 = 0;
+                                double fraction = (double)0.5;
+                                double first_step = (double)0.25;
+                                double step = 0;
 
                                 if (is_smooth == 1)
                                 {
 
-                                    Decimal ru_a_x = 0, ru_a_y = 0;
+                                    Decimal middle_x = 0, middle_y = 0;
 
                                     for (int i = 0; i < 10; i++)
                                     {
-                                        tuv4 = tuv3_2;
+                                        step = first_step;
                                         for (int j = 0; j < i; j++)
                                         {
-                                            tuv4 = tuv4 / 2;
+                                            step = step / 2;
                                         }
 
-                                        ru_a_x = (av_b_x + ru_b_x) / 2;
-                                        ru_a_y = (av_b_y + ru_b_y) / 2;
+                                        middle_x = (outside_x + inside_x) / 2;
+                                        middle_y = (outside_y + inside_y) / 2;
 
                                         if (xn1 * xn1 + yn1 * yn1 > 4)
                                         {
-                                            if (ru_a_x * ru_a_x + ru_a_y * ru_a_y <= 4)
+                                            if (middle_x * middle_x + middle_y * middle_y <= 4)
                                             {
-                                                ru_b_x = ru_a_x;
-                                                ru_b_y = ru_a_y;
+                                                inside_x = middle_x;
+                                                inside_y = middle_y;
 
-                                                tuv3 = tuv3 + tuv4;
+                                                fraction = fraction + step;
                                             }
                                             else
                                             {
-                                                av_b_x = ru_a_x;
-                                                av_b_y = ru_a_y;
+                                                outside_x = middle_x;
+                                                outside_y = middle_y;
 
-                                                tuv3 = tuv3 - tuv4;
+                                                fraction = fraction - step;
                                             }
                                         }
 
@@ -2209,12 +2209,12 @@ namespace WindowsFormsApplication1
 
                                     if (counter_1 > number)
                                     {
-                                        tuv3 = 1;
+                                        fraction = 1;
                                     }
 
                                     if (counter_1 == 0)
                                     {
-                                        tuv3 = 0;
+                                        fraction = 0;
                                     }
                                 }
 
@@ -2222,7 +2222,7 @@ namespace WindowsFormsApplication1
                                 // fraction. A pixel that escaped on step 12 with fraction 0.4
                                 // stores 12.4. Colour scaling is not applied here; it is applied
                                 // when the data is read back.
-                                lu = counter_1 + tuv3;
+                                lu = counter_1 + fraction;
                                 counter_1 = 0;
 
                                 //書き込む
@@ -2453,7 +2453,7 @@ namespace WindowsFormsApplication1
                         decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
 
-                        decimal av_b_x = 0, av_b_y = 0, ru_b_x = 0, ru_b_y = 0;
+                        decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
                         bw.Write(width_px);
                         bw.Write(height_px);
@@ -2541,11 +2541,11 @@ namespace WindowsFormsApplication1
                                     yn1 = (decimal)(R * Math.Sin(rotation2 * POW) + (double)this_y);
 
 
-                                    ru_b_x = xn;
-                                    ru_b_y = yn;
+                                    inside_x = xn;
+                                    inside_y = yn;
 
-                                    av_b_x = xn1;
-                                    av_b_y = yn1;
+                                    outside_x = xn1;
+                                    outside_y = yn1;
 
                                     xn = xn1;
                                     yn = yn1;
@@ -2559,41 +2559,41 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double tuv3 = (double)0.5;
-                                double tuv3_2 = (double)0.25;
-                                double tuv4 = 0;
+                                double fraction = (double)0.5;
+                                double first_step = (double)0.25;
+                                double step = 0;
 
                                 if (is_smooth == 1)
                                 {
 
-                                    Decimal ru_a_x = 0, ru_a_y = 0;
+                                    Decimal middle_x = 0, middle_y = 0;
 
                                     for (int i = 0; i < 10; i++)
                                     {
-                                        tuv4 = tuv3_2;
+                                        step = first_step;
                                         for (int j = 0; j < i; j++)
                                         {
-                                            tuv4 = tuv4 / 2;
+                                            step = step / 2;
                                         }
 
-                                        ru_a_x = (av_b_x + ru_b_x) / 2;
-                                        ru_a_y = (av_b_y + ru_b_y) / 2;
+                                        middle_x = (outside_x + inside_x) / 2;
+                                        middle_y = (outside_y + inside_y) / 2;
 
                                         if (xn1 * xn1 + yn1 * yn1 > 4)
                                         {
-                                            if (ru_a_x * ru_a_x + ru_a_y * ru_a_y <= 4)
+                                            if (middle_x * middle_x + middle_y * middle_y <= 4)
                                             {
-                                                ru_b_x = ru_a_x;
-                                                ru_b_y = ru_a_y;
+                                                inside_x = middle_x;
+                                                inside_y = middle_y;
 
-                                                tuv3 = tuv3 + tuv4;
+                                                fraction = fraction + step;
                                             }
                                             else
                                             {
-                                                av_b_x = ru_a_x;
-                                                av_b_y = ru_a_y;
+                                                outside_x = middle_x;
+                                                outside_y = middle_y;
 
-                                                tuv3 = tuv3 - tuv4;
+                                                fraction = fraction - step;
                                             }
                                         }
 
@@ -2601,16 +2601,16 @@ namespace WindowsFormsApplication1
 
                                     if (counter_1 > number)
                                     {
-                                        tuv3 = 1;
+                                        fraction = 1;
                                     }
 
                                     if (counter_1 == 0)
                                     {
-                                        tuv3 = 0;
+                                        fraction = 0;
                                     }
                                 }
 
-                                lu2 = counter_1 + tuv3;
+                                lu2 = counter_1 + fraction;
                                 counter_1 = 0;
 
                                 //書き込む
