@@ -135,21 +135,23 @@ namespace WindowsFormsApplication1
                         using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
-                        short aa1 = 0, aa2 = 0;
+                        short reserved1 = 0, reserved2 = 0;
                         // 54 is the 14-byte file header plus the 40-byte info header, so pixel
                         // data starts right after them.
                         int start_add = 54, info_data_size = 40;
 
                         // The planes field is 1 and the bit count is 24, so each pixel takes three
                         // bytes with no palette.
-                        short reserve1 = 1;
-                        short byte_per_pixel = 24;
+                        short planes = 1;
+                        short bits_per_pixel = 24;
                         int compression_mode = 0;
-                        // 3780 pixels per metre is about 96 dots per inch.
-                        int same_res_x = 3780;
-                        int same_res_y1 = 3780;
-                        int same_res_y2 = 3780;
-                        int lut = 0, lut2 = 0;
+                        // 3780 pixels per metre is about 96 dots per inch. The image size takes
+                        // 3780 as well; readers of an uncompressed bitmap work the size out from
+                        // the width and height.
+                        int image_size = 3780;
+                        int pixels_per_metre_y = 3780;
+                        int pixels_per_metre_x = 3780;
+                        int colors_used = 0, important_colors = 0;
 
                         height = height_px;
                         width = width_px;
@@ -175,8 +177,8 @@ namespace WindowsFormsApplication1
                         //ヘッダを書き込む
                         bw.Write(System.Text.Encoding.ASCII.GetBytes("BM"));//ビットマップデータかどうか
                         bw.Write(file_size);//このファイルの大きさ
-                        bw.Write(aa1);//0バイトデータ
-                        bw.Write(aa2);//0バイトデータ
+                        bw.Write(reserved1);//0バイトデータ
+                        bw.Write(reserved2);//0バイトデータ
                         bw.Write(start_add);//このデータが始まるまでの大きさ
 
                         //ヘッダ情報を書き込む
@@ -186,14 +188,14 @@ namespace WindowsFormsApplication1
                         // picture.
                         bw.Write(width);//画像内の横ドット数
                         bw.Write(height);//画像内の縦ドット数
-                        bw.Write(reserve1);
-                        bw.Write(byte_per_pixel);
+                        bw.Write(planes);
+                        bw.Write(bits_per_pixel);
                         bw.Write(compression_mode);
-                        bw.Write(same_res_x);
-                        bw.Write(same_res_y2);
-                        bw.Write(same_res_y1);
-                        bw.Write(lut);
-                        bw.Write(lut2);
+                        bw.Write(image_size);
+                        bw.Write(pixels_per_metre_x);
+                        bw.Write(pixels_per_metre_y);
+                        bw.Write(colors_used);
+                        bw.Write(important_colors);
 
                         //情報を書き込む
                         for (int yy = 0; yy < height; yy++)
@@ -1125,7 +1127,7 @@ namespace WindowsFormsApplication1
                             using Graphics g = this.CreateGraphics();
 
                             int file_size = 0;
-                            short aa1 = 0, aa2 = 0;
+                            short reserved1 = 0, reserved2 = 0;
                             int start_add = 54, info_data_size = 40;
 
                             Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
@@ -1143,13 +1145,13 @@ namespace WindowsFormsApplication1
                                 height_2 = height_2 * animation_vol;
                             }
 
-                            short reserve1 = 1;
-                            short byte_per_pixel = 24;
+                            short planes = 1;
+                            short bits_per_pixel = 24;
                             int compression_mode = 0;
-                            int same_res_x = 3780;
-                            int same_res_y1 = 3780;
-                            int same_res_y2 = 3780;
-                            int lut = 0, lut2 = 0;
+                            int image_size = 3780;
+                            int pixels_per_metre_y = 3780;
+                            int pixels_per_metre_x = 3780;
+                            int colors_used = 0, important_colors = 0;
 
                             height = height_px;
                             width = width_px;
@@ -1188,22 +1190,22 @@ namespace WindowsFormsApplication1
                             //ヘッダを書き込む
                             bw.Write(System.Text.Encoding.ASCII.GetBytes("BM"));//ビットマップデータかどうか
                             bw.Write(file_size);//このファイルの大きさ
-                            bw.Write(aa1);//0バイトデータ
-                            bw.Write(aa2);//0バイトデータ
+                            bw.Write(reserved1);//0バイトデータ
+                            bw.Write(reserved2);//0バイトデータ
                             bw.Write(start_add);//このデータが始まるまでの大きさ
 
                             //ヘッダ情報を書き込む
                             bw.Write(info_data_size);//ここのデータの大きさ
                             bw.Write(width);//画像内の横ドット数
                             bw.Write(height);//画像内の縦ドット数
-                            bw.Write(reserve1);
-                            bw.Write(byte_per_pixel);
+                            bw.Write(planes);
+                            bw.Write(bits_per_pixel);
                             bw.Write(compression_mode);
-                            bw.Write(same_res_x);
-                            bw.Write(same_res_y2);
-                            bw.Write(same_res_y1);
-                            bw.Write(lut);
-                            bw.Write(lut2);
+                            bw.Write(image_size);
+                            bw.Write(pixels_per_metre_x);
+                            bw.Write(pixels_per_metre_y);
+                            bw.Write(colors_used);
+                            bw.Write(important_colors);
 
                             //情報を書き込む
                             for (int yy = 0; yy < height; yy++)
@@ -1473,19 +1475,19 @@ namespace WindowsFormsApplication1
                         // The header and pixel loop match the square renderer, so output files
                         // have the same layout.
                         int file_size = 0;
-                        short aa1 = 0, aa2 = 0;
+                        short reserved1 = 0, reserved2 = 0;
                         int start_add = 54, info_data_size = 40;
                         decimal pi = 3.14159265358979m;
 
                         Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
-                        short reserve1 = 1;
-                        short byte_per_pixel = 24;
+                        short planes = 1;
+                        short bits_per_pixel = 24;
                         int compression_mode = 0;
-                        int same_res_x = 3780;
-                        int same_res_y1 = 3780;
-                        int same_res_y2 = 3780;
-                        int lut = 0, lut2 = 0;
+                        int image_size = 3780;
+                        int pixels_per_metre_y = 3780;
+                        int pixels_per_metre_x = 3780;
+                        int colors_used = 0, important_colors = 0;
 
                         height = height_px;
                         width = width_px;
@@ -1507,22 +1509,22 @@ namespace WindowsFormsApplication1
                         //ヘッダを書き込む
                         bw.Write(System.Text.Encoding.ASCII.GetBytes("BM"));//ビットマップデータかどうか
                         bw.Write(file_size);//このファイルの大きさ
-                        bw.Write(aa1);//0バイトデータ
-                        bw.Write(aa2);//0バイトデータ
+                        bw.Write(reserved1);//0バイトデータ
+                        bw.Write(reserved2);//0バイトデータ
                         bw.Write(start_add);//このデータが始まるまでの大きさ
 
                         //ヘッダ情報を書き込む
                         bw.Write(info_data_size);//ここのデータの大きさ
                         bw.Write(width);//画像内の横ドット数
                         bw.Write(height);//画像内の縦ドット数
-                        bw.Write(reserve1);
-                        bw.Write(byte_per_pixel);
+                        bw.Write(planes);
+                        bw.Write(bits_per_pixel);
                         bw.Write(compression_mode);
-                        bw.Write(same_res_x);
-                        bw.Write(same_res_y2);
-                        bw.Write(same_res_y1);
-                        bw.Write(lut);
-                        bw.Write(lut2);
+                        bw.Write(image_size);
+                        bw.Write(pixels_per_metre_x);
+                        bw.Write(pixels_per_metre_y);
+                        bw.Write(colors_used);
+                        bw.Write(important_colors);
 
                         //情報を書き込む
                         for (int yy = 0; yy < height; yy++)
@@ -1777,18 +1779,18 @@ namespace WindowsFormsApplication1
                         using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
-                        short aa1 = 0, aa2 = 0;
+                        short reserved1 = 0, reserved2 = 0;
                         int start_add = 54, info_data_size = 40;
 
                         Decimal outside_x = 0, outside_y = 0, inside_x = 0, inside_y = 0;
 
-                        short reserve1 = 1;
-                        short byte_per_pixel = 24;
+                        short planes = 1;
+                        short bits_per_pixel = 24;
                         int compression_mode = 0;
-                        int same_res_x = 3780;
-                        int same_res_y1 = 3780;
-                        int same_res_y2 = 3780;
-                        int lut = 0, lut2 = 0;
+                        int image_size = 3780;
+                        int pixels_per_metre_y = 3780;
+                        int pixels_per_metre_x = 3780;
+                        int colors_used = 0, important_colors = 0;
 
                         height = height_px;
                         width = width_px;
@@ -1810,22 +1812,22 @@ namespace WindowsFormsApplication1
                         //ヘッダを書き込む
                         bw.Write(System.Text.Encoding.ASCII.GetBytes("BM"));//ビットマップデータかどうか
                         bw.Write(file_size);//このファイルの大きさ
-                        bw.Write(aa1);//0バイトデータ
-                        bw.Write(aa2);//0バイトデータ
+                        bw.Write(reserved1);//0バイトデータ
+                        bw.Write(reserved2);//0バイトデータ
                         bw.Write(start_add);//このデータが始まるまでの大きさ
 
                         //ヘッダ情報を書き込む
                         bw.Write(info_data_size);//ここのデータの大きさ
                         bw.Write(width);//画像内の横ドット数
                         bw.Write(height);//画像内の縦ドット数
-                        bw.Write(reserve1);
-                        bw.Write(byte_per_pixel);
+                        bw.Write(planes);
+                        bw.Write(bits_per_pixel);
                         bw.Write(compression_mode);
-                        bw.Write(same_res_x);
-                        bw.Write(same_res_y2);
-                        bw.Write(same_res_y1);
-                        bw.Write(lut);
-                        bw.Write(lut2);
+                        bw.Write(image_size);
+                        bw.Write(pixels_per_metre_x);
+                        bw.Write(pixels_per_metre_y);
+                        bw.Write(colors_used);
+                        bw.Write(important_colors);
 
                         //情報を書き込む
                         for (int yy = 0; yy < height; yy++)
@@ -2266,16 +2268,16 @@ namespace WindowsFormsApplication1
                         using Graphics g = this.CreateGraphics();
 
                         int file_size = 0;
-                        short aa1 = 0, aa2 = 0;
+                        short reserved1 = 0, reserved2 = 0;
                         int start_add = 54, info_data_size = 40;
 
-                        short reserve1 = 1;
-                        short byte_per_pixel = 24;
+                        short planes = 1;
+                        short bits_per_pixel = 24;
                         int compression_mode = 0;
-                        int same_res_x = 3780;
-                        int same_res_y1 = 3780;
-                        int same_res_y2 = 3780;
-                        int lut = 0, lut2 = 0;
+                        int image_size = 3780;
+                        int pixels_per_metre_y = 3780;
+                        int pixels_per_metre_x = 3780;
+                        int colors_used = 0, important_colors = 0;
 
                         height = height_px;
                         width = width_px;
@@ -2313,22 +2315,22 @@ namespace WindowsFormsApplication1
                         //ヘッダを書き込む
                         bw.Write(System.Text.Encoding.ASCII.GetBytes("BM"));//ビットマップデータかどうか
                         bw.Write(file_size);//このファイルの大きさ
-                        bw.Write(aa1);//0バイトデータ
-                        bw.Write(aa2);//0バイトデータ
+                        bw.Write(reserved1);//0バイトデータ
+                        bw.Write(reserved2);//0バイトデータ
                         bw.Write(start_add);//このデータが始まるまでの大きさ
 
                         //ヘッダ情報を書き込む
                         bw.Write(info_data_size);//ここのデータの大きさ
                         bw.Write(width);//画像内の横ドット数
                         bw.Write(height);//画像内の縦ドット数
-                        bw.Write(reserve1);
-                        bw.Write(byte_per_pixel);
+                        bw.Write(planes);
+                        bw.Write(bits_per_pixel);
                         bw.Write(compression_mode);
-                        bw.Write(same_res_x);
-                        bw.Write(same_res_y2);
-                        bw.Write(same_res_y1);
-                        bw.Write(lut);
-                        bw.Write(lut2);
+                        bw.Write(image_size);
+                        bw.Write(pixels_per_metre_x);
+                        bw.Write(pixels_per_metre_y);
+                        bw.Write(colors_used);
+                        bw.Write(important_colors);
 
                         //情報を書き込む
                         for (int yy2 = 0; yy2 < height; yy2++)
