@@ -160,7 +160,7 @@ namespace WindowsFormsApplication1
                         int counter_1 = 0;
                         int counter2 = 0;
 
-                        byte id1 = 0, id2 = 0, id3 = 0;
+                        byte red = 0, green = 0, blue = 0;
 
 
                         //データの大きさを計算する
@@ -272,9 +272,9 @@ namespace WindowsFormsApplication1
                                         counter_1 = counter_1 - 255;
                                     }
 
-                                    id1 = (byte)counter_1;
-                                    id2 = (byte)counter_1;
-                                    id3 = (byte)counter_1;
+                                    red = (byte)counter_1;
+                                    green = (byte)counter_1;
+                                    blue = (byte)counter_1;
                                 }
 
 
@@ -291,9 +291,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 if (color_mode == 2)
@@ -305,9 +305,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 counter2 = xx + yy;
@@ -318,9 +318,9 @@ namespace WindowsFormsApplication1
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(id3);
-                                bw.Write(id2);
-                                bw.Write(id1);
+                                bw.Write(blue);
+                                bw.Write(green);
+                                bw.Write(red);
 
                                 // Only reports progress. The timer reads this value on the UI
                                 // thread and shows it as a percentage, e.g. row 50 of 100 at
@@ -1177,7 +1177,7 @@ namespace WindowsFormsApplication1
                             color_transition_mode_S = color_S + animation_transition_S * i2;
                             color_transition_mode_V = color_V + animation_transition_V * i2;
 
-                            byte id1 = 0, id2 = 0, id3 = 0;
+                            byte red = 0, green = 0, blue = 0;
 
 
                             //データの大きさを計算する
@@ -1341,9 +1341,9 @@ namespace WindowsFormsApplication1
                                             counter_1 = counter_1 - 255;
                                         }
 
-                                        id1 = (byte)counter_1;
-                                        id2 = (byte)counter_1;
-                                        id3 = (byte)counter_1;
+                                        red = (byte)counter_1;
+                                        green = (byte)counter_1;
+                                        blue = (byte)counter_1;
                                     }
 
 
@@ -1359,9 +1359,9 @@ namespace WindowsFormsApplication1
 
                                         double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
-                                        id1 = (byte)outHSV[0];
-                                        id2 = (byte)outHSV[1];
-                                        id3 = (byte)outHSV[2];
+                                        red = (byte)outHSV[0];
+                                        green = (byte)outHSV[1];
+                                        blue = (byte)outHSV[2];
                                     }
 
                                     if (color_mode == 2)
@@ -1372,9 +1372,9 @@ namespace WindowsFormsApplication1
 
                                         double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
-                                        id1 = (byte)outHSV[0];
-                                        id2 = (byte)outHSV[1];
-                                        id3 = (byte)outHSV[2];
+                                        red = (byte)outHSV[0];
+                                        green = (byte)outHSV[1];
+                                        blue = (byte)outHSV[2];
                                     }
                                     counter2 = xx + yy;
 
@@ -1383,9 +1383,9 @@ namespace WindowsFormsApplication1
                                     counter_1 = 0;
 
                                     //書き込む
-                                    bw.Write(id3);
-                                    bw.Write(id2);
-                                    bw.Write(id1);
+                                    bw.Write(blue);
+                                    bw.Write(green);
+                                    bw.Write(red);
 
                                     pct = (float)(xx + yy * width) / (float)(height * width);
 
@@ -1496,7 +1496,7 @@ namespace WindowsFormsApplication1
                         int counter_1 = 0;
                         int counter2 = 0;
 
-                        byte id1 = 0, id2 = 0, id3 = 0;
+                        byte red = 0, green = 0, blue = 0;
 
 
                         //データの大きさを計算する
@@ -1688,9 +1688,9 @@ namespace WindowsFormsApplication1
                                         counter_1 = counter_1 - 255;
                                     }
 
-                                    id1 = (byte)counter_1;
-                                    id2 = (byte)counter_1;
-                                    id3 = (byte)counter_1;
+                                    red = (byte)counter_1;
+                                    green = (byte)counter_1;
+                                    blue = (byte)counter_1;
                                 }
 
 
@@ -1703,9 +1703,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 if (color_mode == 2)
@@ -1717,9 +1717,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 counter2 = xx + yy;
@@ -1730,9 +1730,9 @@ namespace WindowsFormsApplication1
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(id3);
-                                bw.Write(id2);
-                                bw.Write(id1);
+                                bw.Write(blue);
+                                bw.Write(green);
+                                bw.Write(red);
 
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
@@ -1799,7 +1799,7 @@ namespace WindowsFormsApplication1
                         int counter_1 = 0;
                         int counter2 = 0;
 
-                        byte id1 = 0, id2 = 0, id3 = 0;
+                        byte red = 0, green = 0, blue = 0;
 
 
                         //データの大きさを計算する
@@ -1960,9 +1960,9 @@ namespace WindowsFormsApplication1
                                         counter_1 = counter_1 - 255;
                                     }
 
-                                    id1 = (byte)counter_1;
-                                    id2 = (byte)counter_1;
-                                    id3 = (byte)counter_1;
+                                    red = (byte)counter_1;
+                                    green = (byte)counter_1;
+                                    blue = (byte)counter_1;
                                 }
 
 
@@ -1975,9 +1975,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 if (color_mode == 2)
@@ -1989,9 +1989,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 counter2 = xx + yy;
@@ -2002,9 +2002,9 @@ namespace WindowsFormsApplication1
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(id3);
-                                bw.Write(id2);
-                                bw.Write(id1);
+                                bw.Write(blue);
+                                bw.Write(green);
+                                bw.Write(red);
 
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
@@ -2286,7 +2286,7 @@ namespace WindowsFormsApplication1
                         int counter_1 = 0;
                         int counter2 = 0;
 
-                        byte id1 = 0, id2 = 0, id3 = 0;
+                        byte red = 0, green = 0, blue = 0;
 
                         double number2 = 0;
 
@@ -2355,9 +2355,9 @@ namespace WindowsFormsApplication1
                                         number2 = number2 - 255;
                                     }
 
-                                    id1 = (byte)number2;
-                                    id2 = (byte)number2;
-                                    id3 = (byte)number2;
+                                    red = (byte)number2;
+                                    green = (byte)number2;
+                                    blue = (byte)number2;
                                 }
 
                                 if (color_mode == 1)
@@ -2371,9 +2371,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 if (color_mode == 2)
@@ -2385,9 +2385,9 @@ namespace WindowsFormsApplication1
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
-                                    id1 = (byte)outHSV[0];
-                                    id2 = (byte)outHSV[1];
-                                    id3 = (byte)outHSV[2];
+                                    red = (byte)outHSV[0];
+                                    green = (byte)outHSV[1];
+                                    blue = (byte)outHSV[2];
                                 }
 
                                 counter2 = xx2 + yy2;
@@ -2398,9 +2398,9 @@ namespace WindowsFormsApplication1
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(id3);
-                                bw.Write(id2);
-                                bw.Write(id1);
+                                bw.Write(blue);
+                                bw.Write(green);
+                                bw.Write(red);
 
                                 pct = (float)(xx2 + yy2 * width) / (float)(height * width);
 
