@@ -132,8 +132,6 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        using Graphics g = this.CreateGraphics();
-
                         int file_size = 0;
                         short reserved1 = 0, reserved2 = 0;
                         // 54 is the 14-byte file header plus the 40-byte info header, so pixel
@@ -158,7 +156,6 @@ namespace WindowsFormsApplication1
 
                         decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
-                        int counter2 = 0;
 
                         byte red = 0, green = 0, blue = 0;
 
@@ -309,10 +306,6 @@ namespace WindowsFormsApplication1
                                     green = (byte)outHSV[1];
                                     blue = (byte)outHSV[2];
                                 }
-
-                                counter2 = xx + yy;
-
-                                counter2 = counter2 - (counter2 / 2) * 2;
 
 
                                 counter_1 = 0;
@@ -1124,8 +1117,6 @@ namespace WindowsFormsApplication1
                         using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                         using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                         {
-                            using Graphics g = this.CreateGraphics();
-
                             int file_size = 0;
                             short reserved1 = 0, reserved2 = 0;
                             int start_add = 54, info_data_size = 40;
@@ -1158,24 +1149,21 @@ namespace WindowsFormsApplication1
 
                             decimal this_x = 0, this_y = 0;
                             int counter_1 = 0;
-                            int counter2 = 0;
 
                             double color_start_H, color_start_S, color_start_V;
 
                             double color_transition_mode_H, color_transition_mode_S, color_transition_mode_V;
 
-                            int i2 = animation_number;
-
                             // Per-frame colour start and rate: the base value plus the per-frame
                             // shift times the frame index. Frame 4 with a hue shift of 5 starts 20
                             // degrees further on.
-                            color_start_H = start_color_H + animation_start_transition_H * i2;
-                            color_start_S = start_color_S + animation_start_transition_S * i2;
-                            color_start_V = start_color_V + animation_start_transition_V * i2;
+                            color_start_H = start_color_H + animation_start_transition_H * animation_number;
+                            color_start_S = start_color_S + animation_start_transition_S * animation_number;
+                            color_start_V = start_color_V + animation_start_transition_V * animation_number;
 
-                            color_transition_mode_H = color_H + animation_transition_H * i2;
-                            color_transition_mode_S = color_S + animation_transition_S * i2;
-                            color_transition_mode_V = color_V + animation_transition_V * i2;
+                            color_transition_mode_H = color_H + animation_transition_H * animation_number;
+                            color_transition_mode_S = color_S + animation_transition_S * animation_number;
+                            color_transition_mode_V = color_V + animation_transition_V * animation_number;
 
                             byte red = 0, green = 0, blue = 0;
 
@@ -1376,9 +1364,6 @@ namespace WindowsFormsApplication1
                                         green = (byte)outHSV[1];
                                         blue = (byte)outHSV[2];
                                     }
-                                    counter2 = xx + yy;
-
-                                    counter2 = counter2 - (counter2 / 2) * 2;
 
                                     counter_1 = 0;
 
@@ -1470,8 +1455,6 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        using Graphics g = this.CreateGraphics();
-
                         // The header and pixel loop match the square renderer, so output files
                         // have the same layout.
                         int file_size = 0;
@@ -1494,7 +1477,6 @@ namespace WindowsFormsApplication1
 
                         decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
-                        int counter2 = 0;
 
                         byte red = 0, green = 0, blue = 0;
 
@@ -1722,10 +1704,6 @@ namespace WindowsFormsApplication1
                                     blue = (byte)outHSV[2];
                                 }
 
-                                counter2 = xx + yy;
-
-                                counter2 = counter2 - (counter2 / 2) * 2;
-
 
                                 counter_1 = 0;
 
@@ -1776,8 +1754,6 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        using Graphics g = this.CreateGraphics();
-
                         int file_size = 0;
                         short reserved1 = 0, reserved2 = 0;
                         int start_add = 54, info_data_size = 40;
@@ -1797,7 +1773,6 @@ namespace WindowsFormsApplication1
 
                         decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
-                        int counter2 = 0;
 
                         byte red = 0, green = 0, blue = 0;
 
@@ -1994,10 +1969,6 @@ namespace WindowsFormsApplication1
                                     blue = (byte)outHSV[2];
                                 }
 
-                                counter2 = xx + yy;
-
-                                counter2 = counter2 - (counter2 / 2) * 2;
-
 
                                 counter_1 = 0;
 
@@ -2088,8 +2059,6 @@ namespace WindowsFormsApplication1
                     {
                         // The pixel mapping and iteration match the square image renderer exactly,
                         // so a reloaded file reproduces the same counts.
-                        using Graphics g = this.CreateGraphics();
-
                         height = height_px;
                         width = width_px;
 
@@ -2265,8 +2234,6 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        using Graphics g = this.CreateGraphics();
-
                         int file_size = 0;
                         short reserved1 = 0, reserved2 = 0;
                         int start_add = 54, info_data_size = 40;
@@ -2282,9 +2249,7 @@ namespace WindowsFormsApplication1
                         height = height_px;
                         width = width_px;
 
-                        decimal this_x = 0, this_y = 0;
                         int counter_1 = 0;
-                        int counter2 = 0;
 
                         byte red = 0, green = 0, blue = 0;
 
@@ -2390,10 +2355,6 @@ namespace WindowsFormsApplication1
                                     blue = (byte)outHSV[2];
                                 }
 
-                                counter2 = xx2 + yy2;
-
-                                counter2 = counter2 - (counter2 / 2) * 2;
-
 
                                 counter_1 = 0;
 
@@ -2445,8 +2406,6 @@ namespace WindowsFormsApplication1
                     using (System.IO.FileStream fs = new System.IO.FileStream(str, System.IO.FileMode.Create, System.IO.FileAccess.Write))
                     using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs))
                     {
-                        using Graphics g = this.CreateGraphics();
-
                         decimal pi = 3.14159265358979m;
 
                         height = height_px;
