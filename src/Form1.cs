@@ -118,7 +118,7 @@ namespace WindowsFormsApplication1
                 // and the toggle buttons read it to hold settings steady. A task that throws, as
                 // when the output folder is missing, clears it again.
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
  
@@ -330,7 +330,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -1101,7 +1101,7 @@ namespace WindowsFormsApplication1
                 animation_number = 0;
                 isrendering = true;
                 iscompleted = false;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     while (animation_number < animation_numberofsheets)
                     {
@@ -1392,7 +1392,7 @@ namespace WindowsFormsApplication1
                     iscompleted = true;
                     isrendering = false;
                 });
-                task_aa.ContinueWith(t => { isrendering = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrendering = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -1445,7 +1445,7 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
 
@@ -1724,7 +1724,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -1744,7 +1744,7 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
 
@@ -1989,7 +1989,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -2047,7 +2047,7 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
 
@@ -2073,7 +2073,7 @@ namespace WindowsFormsApplication1
                         bw.Write(width_px);
                         bw.Write(height_px);
 
-                        double lu = 0;
+                        double value = 0;
 
                         //情報を書き込む
                         for (int yy = 0; yy < height; yy++)
@@ -2193,11 +2193,11 @@ namespace WindowsFormsApplication1
                                 // fraction. A pixel that escaped on step 12 with fraction 0.4
                                 // stores 12.4. Colour scaling is not applied here; it is applied
                                 // when the data is read back.
-                                lu = counter_1 + fraction;
+                                value = counter_1 + fraction;
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(lu);
+                                bw.Write(value);
 
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
@@ -2210,7 +2210,7 @@ namespace WindowsFormsApplication1
                         bw.Dispose();
                     }
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -2224,7 +2224,7 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
 
@@ -2253,7 +2253,7 @@ namespace WindowsFormsApplication1
 
                         byte red = 0, green = 0, blue = 0;
 
-                        double number2 = 0;
+                        double value = 0;
 
                         // The data file is looked up in the desktop "mandelbrot" folder under the
                         // text box name plus ".mandel".
@@ -2264,12 +2264,12 @@ namespace WindowsFormsApplication1
                         // that is too short throws EndOfStreamException in the reads below. Either
                         // ends the task, and the using declarations close the reader.
                         using System.IO.FileStream fs2 = new System.IO.FileStream(file2_str, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                        using System.IO.BinaryReader bw2 = new System.IO.BinaryReader(fs2);
+                        using System.IO.BinaryReader br = new System.IO.BinaryReader(fs2);
 
                         // The width and height read here replace the view size for the rest of
                         // this method. The BMP header and both loops then match the data file.
-                        width = bw2.ReadInt32();
-                        height = bw2.ReadInt32();
+                        width = br.ReadInt32();
+                        height = br.ReadInt32();
 
                         //データの大きさを計算する
                         file_size = start_add + (width * 3 + width % 4) * height;
@@ -2303,26 +2303,26 @@ namespace WindowsFormsApplication1
                             for (int xx2 = 0; xx2 < width; xx2++)
                             {
                                 //データを読み取る
-                                number2 = bw2.ReadDouble();
+                                value = br.ReadDouble();
 
                                 // The stored value is scaled by the colour density and truncated,
                                 // and its fraction is kept: 12.4 at density 2 becomes 24.4.
-                                counter_1 = (int)(number2 * color_vol2);
-                                number2 = counter_1 + (number2 - (int)number2);
+                                counter_1 = (int)(value * color_vol2);
+                                value = counter_1 + (value - (int)value);
 
                                 if (color_mode == 0)
                                 {
                                     // The grey mode wraps the scaled double itself into [0, 255)
                                     // before the byte cast. 600.7 becomes 90.7 and is written as
                                     // 90.
-                                    while (number2 >= 255)
+                                    while (value >= 255)
                                     {
-                                        number2 = number2 - 255;
+                                        value = value - 255;
                                     }
 
-                                    red = (byte)number2;
-                                    green = (byte)number2;
-                                    blue = (byte)number2;
+                                    red = (byte)value;
+                                    green = (byte)value;
+                                    blue = (byte)value;
                                 }
 
                                 if (color_mode == 1)
@@ -2330,9 +2330,9 @@ namespace WindowsFormsApplication1
 
                                     // The colour modes use the scaled count with its fraction, so
                                     // reloaded images keep the smooth shading from export time.
-                                    int color_H2 = (int)(number2 * color_H + start_color_H);
-                                    int color_S2 = (int)(number2 * color_S + start_color_S);
-                                    int color_V2 = (int)(number2 * color_V + start_color_V);
+                                    int color_H2 = (int)(value * color_H + start_color_H);
+                                    int color_S2 = (int)(value * color_S + start_color_S);
+                                    int color_V2 = (int)(value * color_V + start_color_V);
 
                                     double[] outHSV = HSV(color_H2, color_S2, color_V2);
 
@@ -2344,9 +2344,9 @@ namespace WindowsFormsApplication1
                                 if (color_mode == 2)
                                 {
 
-                                    int color_H2 = (int)(number2 * color_H + start_color_H);
-                                    int color_S2 = (int)(number2 * color_S + start_color_S);
-                                    int color_V2 = (int)(number2 * color_V + start_color_V);
+                                    int color_H2 = (int)(value * color_H + start_color_H);
+                                    int color_S2 = (int)(value * color_S + start_color_S);
+                                    int color_V2 = (int)(value * color_V + start_color_V);
 
                                     double[] outHSV = HSV2(color_H2, color_S2, color_V2);
 
@@ -2375,14 +2375,14 @@ namespace WindowsFormsApplication1
 
                         // The reader is closed here by hand. Its using declaration closes it when
                         // a read throws.
-                        bw2.Close();
+                        br.Close();
                         bw.Close();
 
                         bw.Dispose();
-                        bw2.Dispose();
+                        br.Dispose();
                     }
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
@@ -2396,7 +2396,7 @@ namespace WindowsFormsApplication1
             {
                 iscompleted = false;
                 isrunning = true;
-                var task_aa = Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     string str;
 
@@ -2421,7 +2421,7 @@ namespace WindowsFormsApplication1
 
                         // One double per pixel makes the file 8 + 8*width*height bytes, e.g.
                         // 80,008 bytes for 100 by 100.
-                        double lu2 = 0;
+                        double value = 0;
 
                         //情報を書き込む
                         for (int yy = 0; yy < height; yy++)
@@ -2571,11 +2571,11 @@ namespace WindowsFormsApplication1
                                     }
                                 }
 
-                                lu2 = counter_1 + fraction;
+                                value = counter_1 + fraction;
                                 counter_1 = 0;
 
                                 //書き込む
-                                bw.Write(lu2);
+                                bw.Write(value);
 
                                 pct = (float)(xx + yy * width) / (float)(height * width);
 
@@ -2588,7 +2588,7 @@ namespace WindowsFormsApplication1
                     iscompleted = true;
                     isrunning = false;
                 });
-                task_aa.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
+                task.ContinueWith(t => { isrunning = false; }, TaskContinuationOptions.OnlyOnFaulted);
             }
         }
 
