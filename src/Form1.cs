@@ -318,7 +318,7 @@ namespace WindowsFormsApplication1
                                 // Only reports progress. The timer reads this value on the UI
                                 // thread and shows it as a percentage, e.g. row 50 of 100 at
                                 // column 0 reads 0.5.
-                                pct = (float)(xx + yy * width) / (float)(height * width);
+                                pct = (float)(xx + yy * width) / (height * width);
 
                             }
                             bw.Write(new byte[width % 4]);
@@ -876,12 +876,12 @@ namespace WindowsFormsApplication1
             // Each RI term is the rising or falling channel inside one 60-degree sector, running
             // from ii up to vv. Example: H 90, V 200, S 255 gives RI2 = 30/60*200 = 100, so the
             // colour is (100, 200, 0).
-            RI1 = (double)H / 60 * (vv - ii);
-            RI2 = ((double)120 - H) / 60 * (vv - ii);
-            RI3 = ((double)H - 120) / 60 * (vv - ii);
-            RI4 = ((double)240 - H) / 60 * (vv - ii);
-            RI5 = ((double)H - 240) / 60 * (vv - ii);
-            RI6 = ((double)360 - H) / 60 * (vv - ii);
+            RI1 = H / 60 * (vv - ii);
+            RI2 = (120 - H) / 60 * (vv - ii);
+            RI3 = (H - 120) / 60 * (vv - ii);
+            RI4 = (240 - H) / 60 * (vv - ii);
+            RI5 = (H - 240) / 60 * (vv - ii);
+            RI6 = (360 - H) / 60 * (vv - ii);
 
             // The six sectors are half-open and cover [0, 360) exactly, so exactly one branch runs
             // after the wrap above.
@@ -1006,12 +1006,12 @@ namespace WindowsFormsApplication1
             double RI5 = 0;
             double RI6 = 0;
 
-            RI1 = (double)H / 60 * (vv - ii);
-            RI2 = ((double)120 - H) / 60 * (vv - ii);
-            RI3 = ((double)H - 120) / 60 * (vv - ii);
-            RI4 = ((double)240 - H) / 60 * (vv - ii);
-            RI5 = ((double)H - 240) / 60 * (vv - ii);
-            RI6 = ((double)360 - H) / 60 * (vv - ii);
+            RI1 = H / 60 * (vv - ii);
+            RI2 = (120 - H) / 60 * (vv - ii);
+            RI3 = (H - 120) / 60 * (vv - ii);
+            RI4 = (240 - H) / 60 * (vv - ii);
+            RI5 = (H - 240) / 60 * (vv - ii);
+            RI6 = (360 - H) / 60 * (vv - ii);
 
             if (0 <= H && H < 60)
             {
@@ -1269,8 +1269,8 @@ namespace WindowsFormsApplication1
 
                                     // The fractional part added to the count starts at 0.5. When
                                     // smoothing is off every pixel gets a flat 0.5.
-                                    double fraction = (double)0.5;
-                                    double first_step = (double)0.25;
+                                    double fraction = 0.5;
+                                    double first_step = 0.25;
                                     double step = 0;
 
                                     if (is_smooth == 1)
@@ -1372,7 +1372,7 @@ namespace WindowsFormsApplication1
                                     bw.Write(green);
                                     bw.Write(red);
 
-                                    pct = (float)(xx + yy * width) / (float)(height * width);
+                                    pct = (float)(xx + yy * width) / (height * width);
 
                                 }
                                 bw.Write(new byte[width % 4]);
@@ -1623,8 +1623,8 @@ namespace WindowsFormsApplication1
                                 // The smoothing search here runs even when the last step stayed
                                 // inside. In that case the midpoints all sit inside and the
                                 // fraction climbs toward 1.
-                                double fraction = (double)0.5;
-                                double first_step = (double)0.25;
+                                double fraction = 0.5;
+                                double first_step = 0.25;
                                 double step = 0;
 
                                 if (is_smooth == 1)
@@ -1712,7 +1712,7 @@ namespace WindowsFormsApplication1
                                 bw.Write(green);
                                 bw.Write(red);
 
-                                pct = (float)(xx + yy * width) / (float)(height * width);
+                                pct = (float)(xx + yy * width) / (height * width);
 
                             }
                             bw.Write(new byte[width % 4]);
@@ -1867,8 +1867,8 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double fraction = (double)0.5;
-                                double first_step = (double)0.25;
+                                double fraction = 0.5;
+                                double first_step = 0.25;
                                 double step = 0;
 
                                 if (is_smooth == 1)
@@ -1977,7 +1977,7 @@ namespace WindowsFormsApplication1
                                 bw.Write(green);
                                 bw.Write(red);
 
-                                pct = (float)(xx + yy * width) / (float)(height * width);
+                                pct = (float)(xx + yy * width) / (height * width);
 
                             }
                             bw.Write(new byte[width % 4]);
@@ -2138,8 +2138,8 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double fraction = (double)0.5;
-                                double first_step = (double)0.25;
+                                double fraction = 0.5;
+                                double first_step = 0.25;
                                 double step = 0;
 
                                 if (is_smooth == 1)
@@ -2199,7 +2199,7 @@ namespace WindowsFormsApplication1
                                 //書き込む
                                 bw.Write(value);
 
-                                pct = (float)(xx + yy * width) / (float)(height * width);
+                                pct = (float)(xx + yy * width) / (height * width);
 
                             }
                         }
@@ -2363,7 +2363,7 @@ namespace WindowsFormsApplication1
                                 bw.Write(green);
                                 bw.Write(red);
 
-                                pct = (float)(xx2 + yy2 * width) / (float)(height * width);
+                                pct = (float)(xx2 + yy2 * width) / (height * width);
 
                             }
                             bw.Write(new byte[width % 4]);
@@ -2520,8 +2520,8 @@ namespace WindowsFormsApplication1
 
                                 }
 
-                                double fraction = (double)0.5;
-                                double first_step = (double)0.25;
+                                double fraction = 0.5;
+                                double first_step = 0.25;
                                 double step = 0;
 
                                 if (is_smooth == 1)
@@ -2577,7 +2577,7 @@ namespace WindowsFormsApplication1
                                 //書き込む
                                 bw.Write(value);
 
-                                pct = (float)(xx + yy * width) / (float)(height * width);
+                                pct = (float)(xx + yy * width) / (height * width);
 
                             }
                         }
