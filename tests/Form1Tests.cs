@@ -81,7 +81,8 @@ namespace WindowsFormsApplication1.Tests
 
         /// <summary>
         /// Reads the one file of that kind in the folder once it has the length its own header
-        /// gives (the single renders set their flags before the writer is closed), then removes it.
+        /// gives (the single renders set their flags before the writer is closed, and Mono refuses
+        /// to read a file that is still open for writing), then removes it.
         /// </summary>
         byte[] Take(string pattern, Func<byte[], int> length)
         {
@@ -89,7 +90,14 @@ namespace WindowsFormsApplication1.Tests
             byte[] data = null;
             Assert.True(SpinWait.SpinUntil(() =>
             {
-                data = File.ReadAllBytes(path);
+                try
+                {
+                    data = File.ReadAllBytes(path);
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
                 return data.Length >= 8 && data.Length == length(data);
             }, 10000));
             File.Delete(path);
